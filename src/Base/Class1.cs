@@ -1,0 +1,7 @@
+namespace QUARANIA.Base {
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    public class Class1 {
+    }
+}

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+
+namespace QUARANIA.Base {
+    /// <summary>
+    /// Holds data rows as one of three kinds; Kind decides whether the base list or SortedList
+    /// backs Count, the indexer and mutations.
+    /// </summary>
+    public class WLDataRows : List<WLDataRow> {
+        List<WLSortElement> _SortList;
+        WLModelContainer _Parent;
+        SortedList _SortedList;      
+        WLDataRowsKind _Kind;
+
+        #region Properties
+        public List<WLSortElement> SortList { get { return _SortList; } set { _SortList = value; } }
+        public WLModelContainer Parent { get { return _Parent; } set { _Parent = value; } }
+        public SortedList SortedList { get { return _SortedList; } set { _SortedList = value; } }
+        public WLDataRowsKind Kind { get { return _Kind; } set { _Kind = value; } }
+
+        /// <summary>
+        /// Hides List.Count, so a Sorted collection reports the SortedList size while the base list
+        /// stays empty.
+        /// </summary>
+        public new int Count {
+            get {
+                switch (Kind) {
+                    case WLDataRowsKind.Sorted:
+                        return SortedList.Count;
+                    default:
+                        return base.Count;
+                }
+            }
+        }
+        public bool UseLinkedList { get { return Kind == WLDataRowsKind.Sorted; } }
+        /// <summary>
+        /// The getter reads SortedList only for the Sorted kind, yet the setter always writes
+        /// SortedList.
+        /// </summary>
+        public new WLDataRow this[int index] {
+            get {
+                if (UseLinkedList)
+                    return (WLDataRow)SortedList.GetByIndex(index);
+                else
+                    return base[index];
+            }
+            set {
+                SortedList.SetByIndex(index, value);
+            }
+        }
+        #endregion
+
+        
+        #region Methods
+        
+           
+        /// <summary>
+        /// Compares by each sort element in order, negating for descending; all-equal rows fall
+        /// back to MasterPosition so no two distinct rows compare equal. Each column value must
+        /// implement IComparable.
+        /// </summary>
+        public int CompareObjects(WLDataRow item1, WLDataRow item2) {
+            counter.count++;
+            int iComp = 1;
+            for (int i = 0; i < SortList.Count; i++) {
+                iComp = SortList[i].Kind == WLSortKind.Descending ? -((IComparable)item1[SortList[i].ColumnOrder]).CompareTo(item2[SortList[i].ColumnOrder]) : ((IComparable)item1[SortList[i].ColumnOrder]).CompareTo(item2[SortList[i].ColumnOrder]);
+                if (iComp != 0)
+                    break;
+            }
+            // With an empty SortList iComp stays 1 unless a sort column ran, so an empty sort
+            // falls straight to MasterPosition only after a column compare; here it returns 1.
+            if (iComp == 0)
+                iComp = ((int)item1.MasterPosition).CompareTo((int)item2.MasterPosition);
+            return iComp;
+        }
+
+        /// <summary>
+        /// The row is both key and value; SortedList orders keys by IComparable, and a key already
+        /// present makes Add throw.
+        /// </summary>
+        private int InsertSorted(WLDataRow item) {
+            SortedList.Add(item, item);
+
+            return SortedList.IndexOfKey(item);
+        }
+        /// <summary>
+        /// Replaces the value at index and returns the key's index; returns -1 for non-sorted
+        /// kinds.
+        /// </summary>
+        public int Arrange(int index, WLDataRow item) {
+            
+
+            if (Kind != WLDataRowsKind.Sorted)
+                return -1;
+
+            SortedList.SetByIndex(index, item);
+
+            return SortedList.IndexOfKey(item);
+        }
+        /// <summary>
+        /// After removal, positions at and after index are renumbered so each row's stored position
+        /// equals its index, e.g. removing 2 of 5 shifts rows 3,4 to 2,3.
+        /// </summary>
+        public new void RemoveAt(int index) {
+            switch (Kind) {
+                case WLDataRowsKind.Master:
+                    base.RemoveAt(index);
+                    for(int i=index;i<Count;i++)
+                        this[i].MasterPosition = i;
+                    break;
+
+                case WLDataRowsKind.Shadow:
+                    base.RemoveAt(index);
+                    for(int i=index;i<Count;i++)
+                        this[i].ShadowPosition = i;
+                    break;
+
+                case WLDataRowsKind.Sorted:
+                    SortedList.RemoveAt(index);
+                    for (int i = index; i < Count; i++)
+                        this[i].SortedPosition = i;
+                    break;
+            }
+        }
+        /// <summary>
+        /// Master and Shadow append and record the new last index; Sorted stores the sorted index
+        /// on the row and returns -1.
+        /// </summary>
+        public new int Add(WLDataRow item) {
+            switch (Kind) {
+                
+                case WLDataRowsKind.Master:
+                    base.Add(item);
+                    item.MasterPosition= base.Count-1;
+                    return base.Count - 1;
+                    
+
+                case WLDataRowsKind.Shadow:
+                    base.Add(item);
+                    item.ShadowPosition = base.Count - 1;
+                    return base.Count - 1;
+                    
+
+                case WLDataRowsKind.Sorted:
+                    item.SortedPosition = InsertSorted(item);
+                    break;
+            }
+            return -1;
+        }
+        #endregion
+
+        /// <summary>
+        /// Kind defaults to Master; SortList starts empty and may later be replaced by the
+        /// container's shared list.
+        /// </summary>
+        public WLDataRows(WLModelContainer parentcontainer, WLDataRowsKind kind= WLDataRowsKind.Master) {
+            Parent = parentcontainer;
+            Kind = kind;
+            SortList = new List<WLSortElement>();
+            SortedList = new SortedList();
+        }
+
+    }
+}

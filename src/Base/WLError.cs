@@ -1,0 +1,8 @@
+using System;
+
+namespace QUARANIA.Base
+{
+    public class WLError : Exception 
+    {
+    }
+}
