@@ -6,7 +6,7 @@ namespace QUARANIA.Attributes {
         private string _Commands { get; set; }
         private string _OrderNo { get; set; }
         /// <summary>
-        /// Commands and OrderNo are stored but never copied into the field info.
+        /// OrderNo is stored but never copied into the field info.
         /// </summary>
         public WLFField(string Commands = "", string OrderNo = "") {
             _Commands = Commands;
@@ -17,6 +17,7 @@ namespace QUARANIA.Attributes {
         /// </summary>
         public override bool FillAttributes(IFieldInfo ATT, string Profile = "") {
             ATT.IsField = true;
+            ATT.Commands = _Commands;
             return false;
         }
 

@@ -11,8 +11,8 @@ namespace QUARANIA.Attributes {
         }
 
         public override bool FillAttributes(IMetaModelInfo ATT, string Profile = "") {
-            // Written only if this attribute matches the profile; always returns true.
-            if (ValidForProfile(Profile)) ATT.DefaultProfile = _DefaultProfile;
+            // Written only when no profile is requested; always returns true.
+            if (WLTools.IsNull(Profile)) ATT.DefaultProfile = _DefaultProfile;
             return true;
         }
 

@@ -14,11 +14,13 @@ namespace QUARANIA.Attributes {
         }
 
         /// <summary>
-        /// Outside the profile nothing is set; the result is true either way.
+        /// Outside the profile nothing is set, and an omitted Name leaves the model's name alone; the
+        /// result is true either way.
         /// </summary>
         public override bool FillAttributes(IModelInfo ATT, string Profile = "") {
             if (ValidForProfile(Profile)) {
-                ATT.Name = _Name;
+                if (!WLTools.IsNull(_Name))
+                    ATT.Name = _Name;
                 ATT.Caption = _Caption;
                 ATT.Hint = _Hint;
             }

@@ -10,12 +10,12 @@ namespace QUARANIA.Attributes {
         }
 
         /// <summary>
-        /// Only HelpURL is assigned here; HelpContext is stored but not copied.
+        /// Copies the help link and context for a matching profile.
         /// </summary>
         public override bool FillAttributes(IModelInfo ATT, string Profile = "") {
             if (ValidForProfile(Profile)) {
                 ATT.HelpURL = _HelpURL;
-                ATT.HelpURL = _HelpURL;
+                ATT.HelpContext = _HelpContext;
             }
             return true;
         }

@@ -47,6 +47,10 @@ namespace QUARANIA.Base
             ConnectionString = connectionString;
         }
 
+        public abstract WLBaseCommand GetCommand(string command, WLCommandKind kind);
+        public abstract void BeginTransaction();
+        public abstract void Commit();
+        public abstract void Rollback();
 
     }
 }

@@ -26,9 +26,9 @@ namespace QUARANIA.Base
             Options = new WLModelOptions(this);
             Container = new WLModelContainer(this);            
             Methods = new WLMethods();
-            PopulateAttributes();
             Profile = WLTools.IsNull(profile) ? Options.DefaultProfile : profile;
             Options.DefaultProfile = (profile == null) ? Options.DefaultProfile : profile;
+            PopulateAttributes();
             PopulateFields();
             PopulateMethods();            
         }
@@ -78,7 +78,7 @@ namespace QUARANIA.Base
             MethodInfo[] pr = GetType().GetMethods();
             foreach (MethodInfo p in pr)
             {
-                WLMethod col = new WLMethod(p);
+                WLMethod col = new WLMethod(p) { Model = this };
                 object[] ocol = p.GetCustomAttributes(true);
                 foreach (Attribute f in ocol)
                 {
@@ -158,6 +158,7 @@ namespace QUARANIA.Base
         [WLMCommand("undo")]
         public virtual void Undo()
         {
+            Container.Undo();
         }
         [WLMCommand("update")]
         public virtual void Update(int index = -1, bool useShadow = false)

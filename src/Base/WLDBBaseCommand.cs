@@ -222,12 +222,16 @@ namespace QUARANIA.Base
         /// <param name="fieldName"></param>
         /// <param name="value"></param>
         /// <param name="fieldKind"></param>
-        public virtual void AddParam(string fieldName, object value, WLFieldKind fieldKind)
+        public virtual void AddParam(string fieldName, object value, WLFieldKind fieldKind = WLFieldKind.FKUnknown)
         {
             // Indexer assignment means a repeated field name replaces the earlier parameter
             // instead of throwing.
             this.Parameters[fieldName] = new WLDBBaseCommandParameter(fieldName, value, fieldKind);
         }
+
+        public abstract DbDataReader Fill(WLBaseModel model, int startIndex = 0, int recordCount = -1, bool continues = false);
+        public abstract WLDBCommandResult ExecNonQuery();
+        protected abstract void MakeReadyParams();
 
     }
 }

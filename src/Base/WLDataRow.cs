@@ -195,6 +195,7 @@ namespace QUARANIA.Base
             }
             set
             {
+                CheckForIndex(index);
                 Data[index] = value;
             }
         }
@@ -205,9 +206,9 @@ namespace QUARANIA.Base
             get
             {
                 WLModelColumn column = Model.Container.Columns[columnname];
-                // Linked columns return the linked value. A column with order -1, or past the end
-                // of Data, reads as null instead of throwing.
-                return column.IsLinked ? column.GetLinkedValue() :
+                // Linked columns return the linked value. An unknown column, a column with order -1,
+                // or one past the end of Data, reads as null instead of throwing.
+                return column == null ? null : column.IsLinked ? column.GetLinkedValue() :
                     column.OrederNo == -1 ? null : column.OrederNo < Data.Count ? Data[column.OrederNo] : null;
             }
             set

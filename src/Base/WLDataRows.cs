@@ -62,14 +62,13 @@ namespace QUARANIA.Base {
         /// </summary>
         public int CompareObjects(WLDataRow item1, WLDataRow item2) {
             counter.count++;
-            int iComp = 1;
+            int iComp = 0;
             for (int i = 0; i < SortList.Count; i++) {
                 iComp = SortList[i].Kind == WLSortKind.Descending ? -((IComparable)item1[SortList[i].ColumnOrder]).CompareTo(item2[SortList[i].ColumnOrder]) : ((IComparable)item1[SortList[i].ColumnOrder]).CompareTo(item2[SortList[i].ColumnOrder]);
                 if (iComp != 0)
                     break;
             }
-            // With an empty SortList iComp stays 1 unless a sort column ran, so an empty sort
-            // falls straight to MasterPosition only after a column compare; here it returns 1.
+            // An empty SortList, or equal sort keys, falls back to MasterPosition: posted order.
             if (iComp == 0)
                 iComp = ((int)item1.MasterPosition).CompareTo((int)item2.MasterPosition);
             return iComp;
@@ -85,8 +84,8 @@ namespace QUARANIA.Base {
             return SortedList.IndexOfKey(item);
         }
         /// <summary>
-        /// Replaces the value at index and returns the key's index; returns -1 for non-sorted
-        /// kinds.
+        /// Moves the row at index to its place in the sort order and returns its new index;
+        /// returns -1 for non-sorted kinds.
         /// </summary>
         public int Arrange(int index, WLDataRow item) {
             
@@ -94,7 +93,8 @@ namespace QUARANIA.Base {
             if (Kind != WLDataRowsKind.Sorted)
                 return -1;
 
-            SortedList.SetByIndex(index, item);
+            RemoveAt(index);
+            Add(item);
 
             return SortedList.IndexOfKey(item);
         }
@@ -125,7 +125,7 @@ namespace QUARANIA.Base {
         }
         /// <summary>
         /// Master and Shadow append and record the new last index; Sorted stores the sorted index
-        /// on the row and returns -1.
+        /// on the row, renumbers the rows after it, and returns -1.
         /// </summary>
         public new int Add(WLDataRow item) {
             switch (Kind) {
@@ -144,6 +144,8 @@ namespace QUARANIA.Base {
 
                 case WLDataRowsKind.Sorted:
                     item.SortedPosition = InsertSorted(item);
+                    for (int i = item.SortedPosition.Value; i < Count; i++)
+                        this[i].SortedPosition = i;
                     break;
             }
             return -1;

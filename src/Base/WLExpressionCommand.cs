@@ -70,6 +70,10 @@ namespace QUARANIA.Base
             // false.
             return (bool)value1 & (bool)value2;
         }
+        public static bool OR(object value1, object value2)
+        {
+            return (bool)value1 | (bool)value2;
+        }
         public static double MODULE(dynamic value1, dynamic value2)
         {
             return value1 % value2;

@@ -485,9 +485,7 @@ namespace QUARANIA.Base
                 if (CurrentChar < _Value.Length)
                     if (IsOperator(_Value[CurrentChar]))
                         command = _Value.Substring(CurrentChar, 1).Trim();                               
-                // Compares with a double quote; IsOperator never yields that character, so this
-                // branch does not run for operator tokens.
-                if (command == "\"" && WLTools.IsNull(value) == false)
+                if (command == "'" && WLTools.IsNull(value) == false)
                     this.AddExpression(null, value);
 
                 this.AddExpression(command, value);
@@ -529,9 +527,9 @@ namespace QUARANIA.Base
         /// <param name="value">the data to compile</param>
         public WLExpressionCompiler(ILinkedObject linkedObject, string value = "")
         {
-            // Value is set before LinkedObject, so the first Link runs with a null linked object.
-            this.Value = value;
+            // LinkedObject is set first, so the first Link hands it to the interpreter.
             LinkedObject = linkedObject;
+            this.Value = value;
         }
     }
 

@@ -156,6 +156,10 @@ namespace QUARANIA.Base
                         acc = WLExpressionCommand.AND(acc, ((reg == null) ? cmd.Value : reg));
                         reg = null;
                         break;
+                    case "OR":
+                        acc = WLExpressionCommand.OR(acc, ((reg == null) ? cmd.Value : reg));
+                        reg = null;
+                        break;
                     case "NOT":
                         acc = WLExpressionCommand.NOT(((reg == null) ? cmd.Value : reg));
                         reg = null;
@@ -299,6 +303,9 @@ namespace QUARANIA.Base
                             case "AND":
                                 AddCommand("AND", null);
                                 break;
+                            case "OR":
+                                AddCommand("OR", null);
+                                break;
                             case ">":
                                 AddCommand("GREATER", null);
                                 break;
@@ -379,6 +386,9 @@ namespace QUARANIA.Base
                     break;
                 case "AND":
                     AddCommand("AND", null);
+                    break;
+                case "OR":
+                    AddCommand("OR", null);
                     break;
                 case ">":
                     AddCommand("GREATER", null);

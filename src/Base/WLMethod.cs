@@ -54,10 +54,12 @@ namespace QUARANIA.Base
         private WLMethodType _MethodType;
         private WLMethodParams _Params;
         private MethodInfo _Method;
+        private WLBaseModel _Model;
         public string CommandName { get { return _CommandName; } set { _CommandName = value; } }
         public WLMethodType MethodType { get { return _MethodType; } set { _MethodType = value; } }
         private WLMethodParams Params { get { return _Params; } set { _Params = value; } }
         private MethodInfo Method { get { return _Method; } set { _Method = value; } }
+        public WLBaseModel Model { get { return _Model; } set { _Model = value; } }
         public object this[string paramname]
         {
             get
@@ -111,11 +113,13 @@ namespace QUARANIA.Base
         {
             Params.Clear();
         }
+        /// <summary>
+        /// Validates, then invokes the method on its model; an unset parameter takes its default.
+        /// </summary>
         public Object Run()
         {
-            Object o = true;
-            
-            return o;
+            Validate();
+            return Method.Invoke(Model, Params.Select(p => p.Value ?? p.DefaultValue).ToArray());
         }
     }
     public class WLMethods : List<WLMethod>

@@ -227,6 +227,7 @@ namespace QUARANIA.Base {
         public string FilterBy { get { return FilterExpression.Value; }
             set {
                 FilterExpression.Value = value;
+                ApplySortAndFilter();
             }
         }
         /// <summary>
@@ -239,13 +240,9 @@ namespace QUARANIA.Base {
                 // Unknown column names are skipped silently, e.g. "a desc, zz" with no column zz
                 // sorts by a descending only.
                 SortList.Clear();
-                if (WLTools.IsNull(value))
-                    return;
-                string[] vals = value.Split(',');
+                string[] vals = WLTools.IsNull(value) ? new string[0] : value.Split(',');
                 foreach (string val in vals) {
-                    // Splits on a single space, so a leading space after a comma makes the name
-                    // empty and the entry is skipped.
-                    string[] fldsrt = val.Split(' ');
+                    string[] fldsrt = val.Trim().Split(' ');
                     if (Columns.GetIndex(fldsrt[0]) == -1)
                         continue;
                     if (fldsrt.Length == 1)                        
@@ -254,26 +251,24 @@ namespace QUARANIA.Base {
                         SortList.Add(new WLSortElement() { ColumnOrder = Columns.GetIndex(fldsrt[0]), Kind = fldsrt[1].Trim().ToLower() == "desc" ? WLSortKind.Descending : WLSortKind.Ascending, ColumnName = fldsrt[0] });
 
                 }
-                // Resorting runs before _SortBy is stored, so ApplySortAndFilter still sees the
-                // previous SortBy.
-                if(_SortBy!=value)
-                    ApplySortAndFilter();
-
+                bool changed = _SortBy != value;
                 _SortBy = value;
+                if (changed)
+                    ApplySortAndFilter();
 
             }
         }
 
         /// <summary>
-        /// Rebuilds the shadow list from master rows passing the filter, sorts it, then adds each
-        /// row to the sorted view.
+        /// Rebuilds the shadow list from master rows that are not deleted and pass the filter,
+        /// sorts it, then adds each row to the emptied sorted view.
         /// </summary>
         void ApplySortAndFilter() {
-            if (WLTools.IsNull(SortBy) && WLTools.IsNull(FilterBy))
-                return;
                 ShadowItems.Clear();
+                SortedItems.SortedList.Clear();
                 foreach (WLDataRow dr in MasterItems) {
-                    if (!MatchToFilter(dr))
+                    dr.ShadowPosition = dr.SortedPosition = null;
+                    if (dr.Deleted || !MatchToFilter(dr))
                         continue;
 
                     ShadowItems.Add(dr);
@@ -358,6 +353,11 @@ namespace QUARANIA.Base {
         public int Arrange(WLDataRow current) {
             if(WLTools.IsNull(current.MasterPosition))
                 MasterItems.Add(current);
+            if (current.Deleted) {
+                // A posted delete stays in the master view only.
+                ApplySortAndFilter();
+                return -1;
+            }
             if(WLTools.IsNull(current.ShadowPosition))
                 ShadowItems.Add(current);
             if (WLTools.IsNull(current.SortedPosition)) {
@@ -367,8 +367,10 @@ namespace QUARANIA.Base {
             else {
                 if (MatchToFilter(current))
                     SortedItems.Arrange(current.SortedPosition.Value, current);
-                else
+                else {
                     SortedItems.RemoveAt(current.SortedPosition.Value);
+                    current.SortedPosition = null;
+                }
             }
             
                 
@@ -424,7 +426,15 @@ namespace QUARANIA.Base {
         public int Count { get { return Items.Count; } }
         public int CurrentIndex { get { return _CurrentIndex; } set { _CurrentIndex = value; } }
 
+        /// <summary>
+        /// Restores the pending row from its snapshot and clears a pending delete's flag.
+        /// </summary>
         public void Cancel() {
+            if (!WLTools.IsNull(CommandInstance)) {
+                CommandInstance.Undo();
+                if (CurrentCommand == "delete")
+                    CommandInstance.Deleted = false;
+            }
             CommandInstance = null;
             CurrentCommand = null;
         }
@@ -479,30 +489,36 @@ namespace QUARANIA.Base {
         #endregion
 
         #region Crud
+        /// <summary>
+        /// Restores the pending row from its snapshot, and keeps a snapshot of the restored row for
+        /// a later Cancel or Undo.
+        /// </summary>
         public void Undo() {
-
+            if (WLTools.IsNull(CommandInstance))
+                return;
+            CommandInstance.Undo();
+            CommandInstance.Copy();
         }
         /// <summary>
-        /// Marks the row deleted and modified and makes it the pending command row; index -1 means
-        /// the cursor.
+        /// Marks the row modified, takes its snapshot and makes it the pending command row; index
+        /// -1 means the cursor.
         /// </summary>
         public virtual void Update(int index=-1,bool useShadow=false) {
             if (useShadow) {
-                ShadowItems[index == -1 ? CurrentIndex : index].Deleted = true;
                 ShadowItems[index == -1 ? CurrentIndex : index].Modified = true;
                 CurrentCommand = "update";
                 CommandInstance = ShadowItems[index == -1 ? CurrentIndex : index];
             } else {
-                SortedItems[index == -1 ? CurrentIndex : index].Deleted = true;
                 SortedItems[index == -1 ? CurrentIndex : index].Modified = true;
                 CurrentCommand = "update";
                 CommandInstance = SortedItems[index == -1 ? CurrentIndex : index];
             }
+            CommandInstance.Copy();
 
         }
         /// <summary>
-        /// Adds the pending row to the modified list and places it in the views; Log is never
-        /// filled, so this returns null.
+        /// Adds the pending row to the modified list and places it in the views; with ImmediateFlash
+        /// it returns the posted row's result from Flash, otherwise null.
         /// </summary>
         public virtual WLDBActionBaseResult Post() {
             List<WLDBActionBaseResult> Log = null;
@@ -510,6 +526,7 @@ namespace QUARANIA.Base {
             Arrange(Current);
            
             if(ImmediateFlash) {
+                Log = Flash();
                 Done();
             }                
 
@@ -532,7 +549,7 @@ namespace QUARANIA.Base {
                 CurrentCommand = "delete";
                 CommandInstance = SortedItems[index == -1 ? CurrentIndex : index];
             }
-            
+            CommandInstance.Copy();
         }
 
         /// <summary>
@@ -556,13 +573,18 @@ namespace QUARANIA.Base {
 
 
         /// <summary>
-        /// Yields one unsuccessful result per modified row, since each result is built from -1, and
-        /// clears its command.
+        /// Runs each modified row's command through the Adapter, with the fields' parameters for the
+        /// current command, and clears it; a row without a command or adapter reports -1.
         /// </summary>
         public virtual List<WLDBActionBaseResult>  Flash() {
             List<WLDBActionBaseResult> Result = new List<WLDBActionBaseResult>();
             foreach (WLDataRow item in ModifiedList) {
                 WLDBCommandResult dcr = new WLDBCommandResult(-1, -1);
+                if (!WLTools.IsNull(item.Command) && !WLTools.IsNull(Adapter)) {
+                    WLBaseCommand command = Adapter.GetCommand(item.Command, item.CommandKind);
+                    CreateParmasForCommand(CurrentCommand, command);
+                    dcr = command.ExecNonQuery();
+                }
                 Result.Add(new WLDBActionBaseResult() { Success = dcr.Result > -1, SequenceValue = dcr.Result });
                 item.CommandKind = WLCommandKind.None;
                 item.Command = "";

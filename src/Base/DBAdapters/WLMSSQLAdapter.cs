@@ -1,10 +1,11 @@
 using System;
 using  System.Data.SqlClient;
 using  System.Data.Common;
+using  System.Data;
 
 namespace QUARANIA.Base.DBAdapters
 {
-    class WLMSSQLAdapter : WLBaseDBAdapter 
+    public class WLMSSQLAdapter : WLBaseDBAdapter 
     {
         protected SqlConnection Connection { get { return (SqlConnection)base.Connection; } set { base.Connection = value; } } 
         public WLMSSQLAdapter(String connectionString)
@@ -16,10 +17,11 @@ namespace QUARANIA.Base.DBAdapters
         public override WLBaseCommand GetCommand(String command, WLCommandKind kind)
         {
             
-            return new WLMSSQLCommand(Connection, command, kind);
+            return new WLMSSQLCommand(Connection, command, kind) { Transaction = Transaction };
         }
         public override void BeginTransaction()
         {
+            if (Connection.State != ConnectionState.Open) Connection.Open();
             this.Transaction = Connection.BeginTransaction();
         }
         public override void Commit()

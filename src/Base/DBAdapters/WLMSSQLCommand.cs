@@ -11,7 +11,7 @@ namespace QUARANIA.Base.DBAdapters
         public override DbDataReader Fill(WLBaseModel model, int startIndex = 0, int recordCount = -1, bool continues = false)
         {
             MakeReadyParams();
-            Reader = DbCommand.ExecuteReader();
+            Reader = Command.ExecuteReader();
             for (int i = 0; i < Reader.FieldCount; i++)
                 model.Container.Columns[Reader.GetName(i)].Type = Reader.GetFieldType(i);
             int[] indexing = new int[Reader.FieldCount];
@@ -45,10 +45,11 @@ namespace QUARANIA.Base.DBAdapters
         public override WLDBCommandResult ExecNonQuery()
         {
             MakeReadyParams();
-            return new WLDBCommandResult (1,  DbCommand.ExecuteNonQuery ());
+            return new WLDBCommandResult (1,  Command.ExecuteNonQuery ());
         }
         protected override void  MakeReadyParams()
         {
+            if (Connection.State != ConnectionState.Open) Connection.Open();
             foreach (KeyValuePair<String, WLDBBaseCommandParameter> p in Parameters)
             {
                 DbParameter par = this.Command.CreateParameter();
@@ -62,7 +63,9 @@ namespace QUARANIA.Base.DBAdapters
         {
             Command = Connection.CreateCommand();
             Command.CommandType = (CommandType)kind;
+            Command.CommandText = commandText;
         }
+        public override DbTransaction Transaction { get { return Command.Transaction; } set { Command.Transaction = value; } }
     }
     
 }
