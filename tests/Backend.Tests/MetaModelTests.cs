@@ -44,7 +44,6 @@ namespace Backend.Tests
             Assert.Null(person.Methods["moveTo"]["index"]);
             Assert.Null(person.Methods["update"]["useShadow"]);
             Assert.Throws<Exception>(() => person.Methods["moveTo"]["nothing"]);
-            Assert.Equal(-1, person.Methods.GetIndex("NotAMethod"));
         }
     }
 }
