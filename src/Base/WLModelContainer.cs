@@ -355,7 +355,11 @@ namespace QUARANIA.Base {
                 MasterItems.Add(current);
             if (current.Deleted) {
                 // A posted delete stays in the master view only.
-                ApplySortAndFilter();
+                if (!WLTools.IsNull(current.ShadowPosition))
+                    ShadowItems.RemoveAt(current.ShadowPosition.Value);
+                if (!WLTools.IsNull(current.SortedPosition))
+                    SortedItems.RemoveAt(current.SortedPosition.Value);
+                current.ShadowPosition = current.SortedPosition = null;
                 return -1;
             }
             if(WLTools.IsNull(current.ShadowPosition))
