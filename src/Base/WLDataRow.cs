@@ -124,12 +124,22 @@ namespace QUARANIA.Base
         }
 
         string _Command;
+        string _CommandName;
         WLCommandKind _CommandKind;
 
         public string Command
         {
             get { return _Command; }
             set { _Command = value; }
+        }
+
+        /// <summary>
+        /// the container command (insert, update, delete, select) the row was posted with
+        /// </summary>
+        public string CommandName
+        {
+            get { return _CommandName; }
+            set { _CommandName = value; }
         }
 
         public WLCommandKind CommandKind

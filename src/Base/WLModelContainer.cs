@@ -526,6 +526,7 @@ namespace QUARANIA.Base {
         /// </summary>
         public virtual WLDBActionBaseResult Post() {
             List<WLDBActionBaseResult> Log = null;
+            CommandInstance.CommandName = CurrentCommand;
             ModifiedList.Add(CommandInstance);
             Arrange(Current);
            
@@ -578,7 +579,8 @@ namespace QUARANIA.Base {
 
         /// <summary>
         /// Runs each modified row's command through the Adapter, with the fields' parameters for the
-        /// current command, and clears it; a row without a command or adapter reports -1.
+        /// command it was posted with, read from the row itself, and clears it; a row without a
+        /// command or adapter reports -1.
         /// </summary>
         public virtual List<WLDBActionBaseResult>  Flash() {
             List<WLDBActionBaseResult> Result = new List<WLDBActionBaseResult>();
@@ -586,7 +588,13 @@ namespace QUARANIA.Base {
                 WLDBCommandResult dcr = new WLDBCommandResult(-1, -1);
                 if (!WLTools.IsNull(item.Command) && !WLTools.IsNull(Adapter)) {
                     WLBaseCommand command = Adapter.GetCommand(item.Command, item.CommandKind);
-                    CreateParmasForCommand(CurrentCommand, command);
+                    WLDataRow pending = CommandInstance;
+                    CommandInstance = item;
+                    try {
+                        CreateParmasForCommand(item.CommandName, command);
+                    } finally {
+                        CommandInstance = pending;
+                    }
                     dcr = command.ExecNonQuery();
                 }
                 Result.Add(new WLDBActionBaseResult() { Success = dcr.Result > -1, SequenceValue = dcr.Result });

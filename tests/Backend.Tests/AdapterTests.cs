@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Common;
 using System.Data.SqlClient;
+using System.Linq;
 using QUARANIA.Base;
 using QUARANIA.Base.DBAdapters;
 using Xunit;
@@ -55,6 +58,54 @@ namespace Backend.Tests
             Assert.Contains("Id is a required field", Assert.Throws<Exception>(() => person.Container.Post()).Message);
             person["Id"] = 2;
             Assert.Throws<SqlException>(() => person.Container.Post());
+        }
+
+        /// <summary>
+        /// Keeps each command's text and parameters as "text [name=value,...]" when it runs.
+        /// </summary>
+        class RecordingAdapter : WLBaseDBAdapter
+        {
+            public List<string> Runs = new List<string>();
+            public RecordingAdapter() : base("") { }
+            public override WLBaseCommand GetCommand(string command, WLCommandKind kind) { return new RecordingCommand(this, command, kind); }
+            public override void BeginTransaction() { }
+            public override void Commit() { }
+            public override void Rollback() { }
+
+            class RecordingCommand : WLBaseCommand
+            {
+                readonly RecordingAdapter Adapter;
+                public RecordingCommand(RecordingAdapter adapter, string text, WLCommandKind kind) : base(null, text, kind) { Adapter = adapter; }
+                public override DbDataReader Fill(WLBaseModel model, int startIndex = 0, int recordCount = -1, bool continues = false) { return null; }
+                protected override void MakeReadyParams() { }
+                public override WLDBCommandResult ExecNonQuery()
+                {
+                    Adapter.Runs.Add(CommandText + " [" + string.Join(",", Parameters.Values.Select(p => p.FieldName + "=" + p.Value)) + "]");
+                    return new WLDBCommandResult(1, 0);
+                }
+            }
+        }
+
+        [Fact]
+        public void FlashRunsEachListedRowWithItsOwnCommandAndValues()
+        {
+            WLBaseModel person = Shop.ZedAmyBob();
+            RecordingAdapter adapter = new RecordingAdapter();
+            person.Container.Adapter = adapter;
+            person.Container.BeginListTransaction();
+            person.Insert();
+            person["Id"] = 4;
+            person["Name"] = "Eve";
+            person.Container.Current.Command = "insert";
+            Assert.Null(person.Container.Post());
+            person.Container.Update(0);
+            person["Id"] = 9;
+            person.Container.Current.Command = "update";
+            person.Container.Post();
+            person.Container.EndListTransaction();
+
+            Assert.True(person.Flash().All(result => result.Success));
+            Assert.Equal(new[] { "insert [@id=4,@name=Eve]", "update [Id=9]" }, adapter.Runs);
         }
     }
 }
