@@ -201,7 +201,8 @@ namespace QUARANIA.Base
         {
             get
             {
-                return Data[index];
+                // A column past the end of Data, never written in this row, reads as null.
+                return index < Data.Count ? Data[index] : null;
             }
             set
             {

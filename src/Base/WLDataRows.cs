@@ -35,8 +35,7 @@ namespace QUARANIA.Base {
         }
         public bool UseLinkedList { get { return Kind == WLDataRowsKind.Sorted; } }
         /// <summary>
-        /// The getter reads SortedList only for the Sorted kind, yet the setter always writes
-        /// SortedList.
+        /// Reads and writes SortedList for the Sorted kind, and the base list otherwise.
         /// </summary>
         public new WLDataRow this[int index] {
             get {
@@ -46,7 +45,10 @@ namespace QUARANIA.Base {
                     return base[index];
             }
             set {
-                SortedList.SetByIndex(index, value);
+                if (UseLinkedList)
+                    SortedList.SetByIndex(index, value);
+                else
+                    base[index] = value;
             }
         }
         #endregion
@@ -57,14 +59,14 @@ namespace QUARANIA.Base {
            
         /// <summary>
         /// Compares by each sort element in order, negating for descending; all-equal rows fall
-        /// back to MasterPosition so no two distinct rows compare equal. Each column value must
-        /// implement IComparable.
+        /// back to MasterPosition so no two distinct rows compare equal. A null value sorts before
+        /// any other; each other column value must implement IComparable.
         /// </summary>
         public int CompareObjects(WLDataRow item1, WLDataRow item2) {
             counter.count++;
             int iComp = 0;
             for (int i = 0; i < SortList.Count; i++) {
-                iComp = SortList[i].Kind == WLSortKind.Descending ? -((IComparable)item1[SortList[i].ColumnOrder]).CompareTo(item2[SortList[i].ColumnOrder]) : ((IComparable)item1[SortList[i].ColumnOrder]).CompareTo(item2[SortList[i].ColumnOrder]);
+                iComp = SortList[i].Kind == WLSortKind.Descending ? -Comparer.Default.Compare(item1[SortList[i].ColumnOrder], item2[SortList[i].ColumnOrder]) : Comparer.Default.Compare(item1[SortList[i].ColumnOrder], item2[SortList[i].ColumnOrder]);
                 if (iComp != 0)
                     break;
             }

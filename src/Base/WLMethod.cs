@@ -105,7 +105,7 @@ namespace QUARANIA.Base
             {
                 if (p.Required && WLTools.IsNull(this[p.Name]))
                     throw new Exception(String.Format("WLMethod::Validate => Requied Parameter '{0}' have a null value allocated", p.Name));
-                if (p.Value != null && p.P.ParameterType != p.Value.GetType())
+                if (p.Value != null && !(p.P.ParameterType.IsByRef ? p.P.ParameterType.GetElementType() : p.P.ParameterType).IsInstanceOfType(p.Value))
                     throw new Exception(String.Format("WLMethod::Validate => Parameter '{0}' requires a value in type of '{1}' instead '{2}'", p.Name, p.P.ParameterType.Name, p.Value.GetType()));
             }
         }

@@ -29,13 +29,13 @@ namespace QUARANIA.Base {
             for (int c = 0; c < this.Count; c++) this[c].OrederNo = c;
         }
         /// <summary>
-        /// Replaces a same-named column in place and returns true. Otherwise it appends, renumbers
-        /// and returns false.
+        /// Replaces a same-named column in place, giving it that position, and returns true.
+        /// Otherwise it appends, renumbers and returns false.
         /// </summary>
         private bool Set(WLModelColumn Column) {
             for (int c = 0; c < this.Count; c++) {
                 if (this[c].Name.ToLower().Trim() == Column.Name.ToLower().Trim()) {
-                    this[c] = Column; return true;
+                    Column.OrederNo = c; this[c] = Column; return true;
                 }
             }
             this.Add(Column);

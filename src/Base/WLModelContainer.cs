@@ -312,9 +312,9 @@ namespace QUARANIA.Base {
                 if (!WLTools.IsNull(CommandInstance)) {
 
                     IsModfied = IsModified(CommandInstance[columnName], value);
-                    // Copy runs only when the modified state flips, before the new value is
-                    // written.
-                    if (CommandInstance.Modified != IsModfied) {
+                    // Copy runs only when an unmodified row gets its first change, before the new
+                    // value is written, so the snapshot keeps the row as it was.
+                    if (IsModfied && !CommandInstance.Modified) {
                         CommandInstance.Copy();
                         CommandInstance.Modified = IsModfied;
                     }
@@ -325,7 +325,7 @@ namespace QUARANIA.Base {
 
                 } else {
                     IsModfied = IsModified(Items[CurrentIndex][columnName], value);
-                    if (Items[CurrentIndex].Modified != IsModfied)
+                    if (IsModfied && !Items[CurrentIndex].Modified)
                         Items[CurrentIndex].Copy();
                     
                     Items[CurrentIndex][columnName] = value;

@@ -84,6 +84,11 @@ namespace Backend.Tests
 
             moveTo["index"] = "0";
             Assert.Throws<Exception>(() => moveTo.Run());
+
+            WLMethod echo = person.Methods["echo"];
+            echo["value"] = "Amy";
+            echo["count"] = 1;
+            Assert.Equal("Amy", echo.Run());
         }
     }
 }

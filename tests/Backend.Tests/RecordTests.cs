@@ -23,6 +23,7 @@ namespace Backend.Tests
             person.Undo();
             Assert.Equal("Ann", person["Name"]);
             person["Name"] = "Eve";
+            person["Age"] = 25;
             person.Cancel();
             Assert.Equal("Zed,Ann,Bob", Shop.Names(person));
 
@@ -75,6 +76,8 @@ namespace Backend.Tests
             records.AccessMode = WLModelContainerAccess.Master;
             Assert.Equal("Zed,Amy,Bob", Shop.Names(person));
             Assert.True(person[1].Deleted);
+            records.Items[1] = records.Items[2];
+            Assert.Equal("Zed,Bob,Bob", Shop.Names(person));
         }
 
         [Fact]
@@ -96,6 +99,14 @@ namespace Backend.Tests
             WLBaseModel adults = Shop.Add(new Shop()["Adults"], ("Amy", 25), ("Zed", 40), ("Bob", 33));
             Assert.Equal("Age desc", adults.SortBy);
             Assert.Equal("Zed,Bob", Shop.Names(adults));
+
+            WLBaseModel unnamed = new Shop()["Person"];
+            unnamed.Insert();
+            unnamed["Id"] = 1;
+            unnamed.Post();
+            Shop.Add(unnamed, ("Bo", 2));
+            unnamed.SortBy = "Name desc";
+            Assert.Equal("Bo,", Shop.Names(unnamed));
         }
 
         [Fact]

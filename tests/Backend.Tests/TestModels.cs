@@ -21,6 +21,9 @@ namespace Backend.Tests
         public int Age { get; set; }
 
         public string NotAField { get; set; }
+
+        [WLMCommand("echo")]
+        public object Echo(object value, ref int count) { count++; return value; }
     }
 
     public class Orders : WLBaseModel
