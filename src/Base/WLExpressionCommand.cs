@@ -80,7 +80,7 @@ namespace QUARANIA.Base
         }
         public static double XOR(dynamic value1, dynamic value2)
         {
-            return value1 % value2;
+            return (long)value1 ^ (long)value2;
         }
     }
 }

@@ -119,7 +119,7 @@ namespace QUARANIA.Base
                     this.CurrentExpression.Insert(insertin, CurrentExpression.Count == 0 ? new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" }
                     : new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" });
 
-                    this.CurrentExpression[insertin].Expressions = new WLExpressions(this.CurrentExpression[CurrentExpression.Count - 1]);
+                    this.CurrentExpression[insertin].Expressions = new WLExpressions(this.CurrentExpression[insertin]);
                     this.CurrentExpression = this.CurrentExpression[insertin].Expressions;
                     this.ExpressionStack.Add(this.CurrentExpression);
                 }
@@ -323,10 +323,11 @@ namespace QUARANIA.Base
                     if (value != "")
                         this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(_Value.Substring(LCurrentChar, CurrentChar - LCurrentChar).Trim(), WLExpressionRequestType.Variable) { Operator = CurrentOperator }
                         : new WLExpression(_Value.Substring(LCurrentChar, CurrentChar - LCurrentChar).Trim(), WLExpressionRequestType.Variable) { Operator = CurrentOperator });
-                    // Inside a function parameter, this pops the parameter level first so
+                    // Inside a function parameter, this sorts and pops the parameter level first so
                     // LevelBack below leaves the function node as well.
                     if (this.CurrentExpression.Parent.RequestType == WLExpressionRequestType.FunctionParamter)
                     {
+                        this.SortExpression();
                         this.ExpressionStack.RemoveAt(ExpressionStack.Count - 1);
                         this.CurrentExpression = this.ExpressionStack[ExpressionStack.Count - 1];
                     }
@@ -388,7 +389,8 @@ namespace QUARANIA.Base
 
                 case ",":
                     if (value != "")
-                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.Variable));
+                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
+                    this.CurrentOperator = "";
                     this.LevelBack();
                     // A comma is valid only if, after closing the current parameter, the last node
                     // at that level is a parameter of a function or indexer.
@@ -422,6 +424,9 @@ namespace QUARANIA.Base
                 case "/":
                     AddOperator(value, "/");
                     return true;
+
+                case "\\":
+                    throw new Exception("WLExpressionCompiler::Compile=>Invalid character '\\'");
 
                 default:
                     if ((value.ToLower() == "and") || (value.ToLower() == "not") ||

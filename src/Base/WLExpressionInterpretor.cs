@@ -18,7 +18,7 @@ namespace QUARANIA.Base
         public WLExpressionValues(object value, WLExpressionRequestType requesttype)
         {
             if (requesttype == WLExpressionRequestType.NumericValue)
-                value = Convert.ToDouble(value);
+                value = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
             Value = value;
             RequestType = requesttype;
         }
@@ -272,6 +272,7 @@ namespace QUARANIA.Base
                 }
                 else
                 {
+                    vals.Clear();
                     vals.Add(new WLExpressionValues(expressions[i].CommandText, 
                                                                 expressions[i].RequestType));
 
@@ -286,16 +287,16 @@ namespace QUARANIA.Base
                     
                     if (vals.Count > 0)
                     {
-                        // Comparison and text operators carry no literal, so their right-hand
-                        // operand comes from reg. The arithmetic operators and the start operator
-                        // carry the literal and clear the collected values.
+                        // Comparison, text and arithmetic operators and the start operator carry the
+                        // literal, which is null for a variable, so their right-hand operand then
+                        // comes from reg. The logical operators take theirs from reg.
                         switch (expressions[i].Operator)
                         {
                             case "CONTAINS":
-                                AddCommand("CONTAINS", null);
+                                AddCommand("CONTAINS", vals[0].Value);
                                 break;
                             case "LIKE":
-                                AddCommand("LIKE", null);
+                                AddCommand("LIKE", vals[0].Value);
                                 break;
                             case "NOT":
                                 AddCommand("NOT", null);
@@ -307,13 +308,13 @@ namespace QUARANIA.Base
                                 AddCommand("OR", null);
                                 break;
                             case ">":
-                                AddCommand("GREATER", null);
+                                AddCommand("GREATER", vals[0].Value);
                                 break;
                             case "<":
-                                AddCommand("LESS", null);
+                                AddCommand("LESS", vals[0].Value);
                                 break;
                             case "=":
-                                AddCommand("EQUAL", null);
+                                AddCommand("EQUAL", vals[0].Value);
                                 break;
                             // An empty or null operator starts a new running value, as the first
                             // item of a list usually does.

@@ -42,9 +42,8 @@ namespace QUARANIA.Base
         /// <param name="expression">Child Expression</param>
         public new void Add(WLExpression expression)
         {
-            // Count is even only before an operand is expected, e.g. at 0 or 2 items; an operator
-            // arriving there is held. An operator at an odd count is stored as an item.
-            if (expression.RequestType == WLExpressionRequestType.Operator && (Count % 2 ==0))
+            // An operator is held until the next operand arrives.
+            if (expression.RequestType == WLExpressionRequestType.Operator)
             {
                 HoldOperator = expression.CommandText;
                 return;
