@@ -17,11 +17,15 @@ namespace QUARANIA.Base.DBAdapters
             int[] indexing = new int[Reader.FieldCount];
             for (int i = 0; i < Reader.FieldCount; i++)
                 indexing[i] = model.Container.Columns.GetIndex(Reader.GetName(i));
+            int row = 0;
             try
             {
                 model.Container.BeginUpdate();
-                while (Reader.Read())
+                // Skips the rows before startIndex and stops after recordCount rows; -1 loads all.
+                while ((recordCount == -1 || row < startIndex + recordCount) && Reader.Read())
                 {
+                    if (row++ < startIndex)
+                        continue;
                     try
                     {
                         model.Container.Insert();
@@ -50,6 +54,7 @@ namespace QUARANIA.Base.DBAdapters
         protected override void  MakeReadyParams()
         {
             if (Connection.State != ConnectionState.Open) Connection.Open();
+            this.Command.Parameters.Clear();
             foreach (KeyValuePair<String, WLDBBaseCommandParameter> p in Parameters)
             {
                 DbParameter par = this.Command.CreateParameter();
