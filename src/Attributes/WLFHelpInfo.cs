@@ -7,11 +7,11 @@ namespace QUARANIA.Attributes {
     public class WLFHelpInfo: WLFBaseFieldAttribute {
         private string _HelpURL { get; set; }
         private string _HelpContext { get; set; }
-        private WLLanguages _Langauge { get; set; }
-        public WLFHelpInfo(string HelpURL, string HelpContext = "", WLLanguages Langauge = WLLanguages.Default) {
+        private WLLanguages _Language { get; set; }
+        public WLFHelpInfo(string HelpURL, string HelpContext = "", WLLanguages Language = WLLanguages.Default) {
             _HelpURL = HelpURL;
             _HelpContext = HelpContext;
-            _Langauge = Langauge;
+            _Language = Language;
         }
         /// <summary>
         /// Copies the help link and context only for a matching profile; always returns false.

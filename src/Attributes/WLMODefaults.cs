@@ -25,14 +25,13 @@ namespace QUARANIA.Attributes {
         }
     }
     /// <summary>
-    /// Sets the default filter; the constructor parameter is named SortBy but is stored as the
-    /// filter.
+    /// Sets the default filter and whether users may change it.
     /// </summary>
     public class WLMODefaultFilterBy : WLBaseModelAttribute {
         private string _Filter { get; set; }
         private bool _CanChangeFilter { get; set; }
-        public WLMODefaultFilterBy(string SortBy, bool CanChangeFilter = false) {
-            _Filter = SortBy;
+        public WLMODefaultFilterBy(string FilterBy, bool CanChangeFilter = false) {
+            _Filter = FilterBy;
             _CanChangeFilter = CanChangeFilter;
         }
         /// <summary>

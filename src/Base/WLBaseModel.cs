@@ -130,7 +130,7 @@ namespace QUARANIA.Base
             this.SortBy = filterBy;
         }
         [WLMCommand("filterBy")] 
-        public virtual void FiletrByMethod(string sortBy)
+        public virtual void FilterByMethod(string sortBy)
         {
             this.FilterBy = sortBy;
         }

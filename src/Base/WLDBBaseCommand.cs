@@ -118,9 +118,9 @@ namespace QUARANIA.Base
             set { _Result = value; }
         }
 
-        public WLDBCommandResult(int afftectedRows, int result)
+        public WLDBCommandResult(int affectedRows, int result)
         {
-            AffectedRows = afftectedRows;
+            AffectedRows = affectedRows;
             Result = result;
         }
 

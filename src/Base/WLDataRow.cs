@@ -220,7 +220,7 @@ namespace QUARANIA.Base
                 // Linked columns return the linked value. An unknown column, a column with order -1,
                 // or one past the end of Data, reads as null instead of throwing.
                 return column == null ? null : column.IsLinked ? column.GetLinkedValue() :
-                    column.OrederNo == -1 ? null : column.OrederNo < Data.Count ? Data[column.OrederNo] : null;
+                    column.OrderNo == -1 ? null : column.OrderNo < Data.Count ? Data[column.OrderNo] : null;
             }
             set
             {
@@ -237,16 +237,16 @@ namespace QUARANIA.Base
                 }
 
                 // Padding runs before the linked check, so even a linked column can lengthen Data.
-                CheckForIndex(column.OrederNo);
+                CheckForIndex(column.OrderNo);
                 if (column.IsLinked)
                     return;
 
                 // Modified is set only when the value really changes. It is never cleared here.
-                if (!object.Equals(Data[column.OrederNo], value))
+                if (!object.Equals(Data[column.OrderNo], value))
                 {
                     Modified = true;
                 }
-                Data[column.OrederNo] = value;
+                Data[column.OrderNo] = value;
             }
         }
 

@@ -33,19 +33,19 @@ namespace QUARANIA.Base {
                 }
             }
         }
-        public bool UseLinkedList { get { return Kind == WLDataRowsKind.Sorted; } }
+        public bool UseSortedList { get { return Kind == WLDataRowsKind.Sorted; } }
         /// <summary>
         /// Reads and writes SortedList for the Sorted kind, and the base list otherwise.
         /// </summary>
         public new WLDataRow this[int index] {
             get {
-                if (UseLinkedList)
+                if (UseSortedList)
                     return (WLDataRow)SortedList.GetByIndex(index);
                 else
                     return base[index];
             }
             set {
-                if (UseLinkedList)
+                if (UseSortedList)
                     SortedList.SetByIndex(index, value);
                 else
                     base[index] = value;
@@ -63,7 +63,7 @@ namespace QUARANIA.Base {
         /// any other; each other column value must implement IComparable.
         /// </summary>
         public int CompareObjects(WLDataRow item1, WLDataRow item2) {
-            counter.count++;
+            WLCounter.Count++;
             int iComp = 0;
             for (int i = 0; i < SortList.Count; i++) {
                 iComp = SortList[i].Kind == WLSortKind.Descending ? -Comparer.Default.Compare(item1[SortList[i].ColumnOrder], item2[SortList[i].ColumnOrder]) : Comparer.Default.Compare(item1[SortList[i].ColumnOrder], item2[SortList[i].ColumnOrder]);

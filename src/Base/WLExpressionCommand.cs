@@ -74,7 +74,7 @@ namespace QUARANIA.Base
         {
             return (bool)value1 | (bool)value2;
         }
-        public static double MODULE(dynamic value1, dynamic value2)
+        public static double MODULO(dynamic value1, dynamic value2)
         {
             return value1 % value2;
         }

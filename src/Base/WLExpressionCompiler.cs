@@ -268,8 +268,8 @@ namespace QUARANIA.Base
                         // Pushes two levels, the indexed variable and its single parameter, which
                         // is why "]" later calls LevelBack(2).
                         this.ExpressionStack.Add(this.CurrentExpression);
-                        this.CurrentExpression.Add(new WLExpression("", WLExpressionRequestType.FunctionParamter));
-                        this.CurrentExpression[CurrentExpression.Count - 1].RequestType = WLExpressionRequestType.FunctionParamter;
+                        this.CurrentExpression.Add(new WLExpression("", WLExpressionRequestType.FunctionParameter));
+                        this.CurrentExpression[CurrentExpression.Count - 1].RequestType = WLExpressionRequestType.FunctionParameter;
                         this.CurrentExpression[CurrentExpression.Count - 1].Expressions
                             = new WLExpressions(this.CurrentExpression[CurrentExpression.Count - 1]);
                         this.CurrentExpression = this.CurrentExpression[CurrentExpression.Count - 1].Expressions;
@@ -305,7 +305,7 @@ namespace QUARANIA.Base
                     else
                     {
                         AddCommandExpression(1, value != "", CurrentOperator, -1, value);
-                        this.CurrentExpression.Add(new WLExpression("", WLExpressionRequestType.FunctionParamter));
+                        this.CurrentExpression.Add(new WLExpression("", WLExpressionRequestType.FunctionParameter));
                         this.CurrentExpression[CurrentExpression.Count - 1].Expressions
                             = new WLExpressions(this.CurrentExpression[CurrentExpression.Count - 1]);
                         this.CurrentExpression = this.CurrentExpression[CurrentExpression.Count - 1].Expressions;
@@ -325,7 +325,7 @@ namespace QUARANIA.Base
                         : new WLExpression(_Value.Substring(LCurrentChar, CurrentChar - LCurrentChar).Trim(), WLExpressionRequestType.Variable) { Operator = CurrentOperator });
                     // Inside a function parameter, this sorts and pops the parameter level first so
                     // LevelBack below leaves the function node as well.
-                    if (this.CurrentExpression.Parent.RequestType == WLExpressionRequestType.FunctionParamter)
+                    if (this.CurrentExpression.Parent.RequestType == WLExpressionRequestType.FunctionParameter)
                     {
                         this.SortExpression();
                         this.ExpressionStack.RemoveAt(ExpressionStack.Count - 1);
@@ -394,9 +394,9 @@ namespace QUARANIA.Base
                     this.LevelBack();
                     // A comma is valid only if, after closing the current parameter, the last node
                     // at that level is a parameter of a function or indexer.
-                    if (CurrentExpression[CurrentExpression.Count - 1].RequestType != WLExpressionRequestType.FunctionParamter)
+                    if (CurrentExpression[CurrentExpression.Count - 1].RequestType != WLExpressionRequestType.FunctionParameter)
                         throw new Exception("invalid character ',' , a parameter should evaluated for a function");
-                    this.CurrentExpression.Add(new WLExpression("", WLExpressionRequestType.FunctionParamter));
+                    this.CurrentExpression.Add(new WLExpression("", WLExpressionRequestType.FunctionParameter));
                     this.CurrentExpression[CurrentExpression.Count - 1].Expressions
                         = new WLExpressions(this.CurrentExpression[CurrentExpression.Count - 1]);
                     this.CurrentExpression = this.CurrentExpression[CurrentExpression.Count - 1].Expressions;

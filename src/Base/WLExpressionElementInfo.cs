@@ -46,10 +46,7 @@ namespace QUARANIA.Base
         StringValue,
         NumericValue,
         IndexedVariable,
-        /// <summary>
-        /// Use the member name as spelled; references and by-name parsing depend on it.
-        /// </summary>
-        FunctionParamter
+        FunctionParameter
     }
 
     /// <summary>
@@ -65,6 +62,6 @@ namespace QUARANIA.Base
         /// The detail records are mandatory, at least one record of the detail has to exist on 
         /// the data source
         /// </summary>
-        Mondetary
+        Mandatory
     }
 }

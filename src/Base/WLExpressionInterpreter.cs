@@ -216,7 +216,7 @@ namespace QUARANIA.Base
                         reg = null;
                         break;
                     case "MOD":
-                        acc = WLExpressionCommand.MODULE(acc, ((reg == null) ? cmd.Value : reg));
+                        acc = WLExpressionCommand.MODULO(acc, ((reg == null) ? cmd.Value : reg));
                         reg = null;
                         break;
                     case "XOR":
@@ -259,7 +259,7 @@ namespace QUARANIA.Base
                     {
                         AddCommand("CALL", expressions[i].CommandText);
                     }
-                    if (expressions[i].RequestType == WLExpressionRequestType.FunctionParamter)
+                    if (expressions[i].RequestType == WLExpressionRequestType.FunctionParameter)
                     {
                         AddCommand("ADDPARAM", null);
                     }

@@ -6,14 +6,14 @@ namespace QUARANIA.Base {
     /// </summary>
     public class WLLanguageInfo {
         string _Locale;
-        string _LanaugeCode;
+        string _LanguageCode;
         string _LCID;
         string _Decimal;
         string _HexaDecimal;
         string _CodePage;
 
         public string Locale { get { return _Locale; } set { _Locale = value; } }
-        public string LanaugeCode { get { return _LanaugeCode; } set { _LanaugeCode = value; } }
+        public string LanguageCode { get { return _LanguageCode; } set { _LanguageCode = value; } }
         public string LCID { get { return _LCID; } set { _LCID = value; } }
         public string Decimal { get { return _Decimal; } set { _Decimal = value; } }
         public string HexaDecimal { get { return _HexaDecimal; } set { _HexaDecimal = value; } }

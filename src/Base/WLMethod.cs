@@ -14,15 +14,15 @@ namespace QUARANIA.Base
         private bool _IsOut;
         private bool _Required;
         private object _DefaultValue;
-        private ParameterInfo _P;
+        private ParameterInfo _ParameterInfo;
         public string Name { get { return _Name; } set { _Name = value; } }
         public int Order { get { return _Order; } set { _Order = value; } }
         public object Value { get { return _Value; } set { _Value = value; } }
         public bool IsIn { get { return _IsIn; } set { _IsIn = value; } }
-	    public bool isOut { get { return _IsOut; } set { _IsOut = value; } }
+	    public bool IsOut { get { return _IsOut; } set { _IsOut = value; } }
 	    public bool Required { get { return _Required; } set { _Required = value; } }
 	    public object DefaultValue { get { return _DefaultValue; } set { _DefaultValue = value; } }
-	    public ParameterInfo P { get { return _P; } set { _P = value; } }
+	    public ParameterInfo ParameterInfo { get { return _ParameterInfo; } set { _ParameterInfo = value; } }
         
     }
     public class WLMethodParams : List<WLMethodParam>
@@ -90,7 +90,7 @@ namespace QUARANIA.Base
         }
         public void  AddParam(ParameterInfo p)
         {
-            Params.Add(new WLMethodParam() { Name = p.Name, DefaultValue = p.DefaultValue, IsIn = p.IsIn, isOut = p.IsOut, Required = !p.IsOptional, Order = Params.Count, P = p });
+            Params.Add(new WLMethodParam() { Name = p.Name, DefaultValue = p.DefaultValue, IsIn = p.IsIn, IsOut = p.IsOut, Required = !p.IsOptional, Order = Params.Count, ParameterInfo = p });
         }
         public void  CleanupParams()
         {
@@ -105,8 +105,8 @@ namespace QUARANIA.Base
             {
                 if (p.Required && WLTools.IsNull(this[p.Name]))
                     throw new Exception(String.Format("WLMethod::Validate => Requied Parameter '{0}' have a null value allocated", p.Name));
-                if (p.Value != null && !(p.P.ParameterType.IsByRef ? p.P.ParameterType.GetElementType() : p.P.ParameterType).IsInstanceOfType(p.Value))
-                    throw new Exception(String.Format("WLMethod::Validate => Parameter '{0}' requires a value in type of '{1}' instead '{2}'", p.Name, p.P.ParameterType.Name, p.Value.GetType()));
+                if (p.Value != null && !(p.ParameterInfo.ParameterType.IsByRef ? p.ParameterInfo.ParameterType.GetElementType() : p.ParameterInfo.ParameterType).IsInstanceOfType(p.Value))
+                    throw new Exception(String.Format("WLMethod::Validate => Parameter '{0}' requires a value in type of '{1}' instead '{2}'", p.Name, p.ParameterInfo.ParameterType.Name, p.Value.GetType()));
             }
         }
         public void  ClearParam()
@@ -144,11 +144,11 @@ namespace QUARANIA.Base
                 base[GetIndex(methodname)] = value;
             }
         }
-        public int GetIndex(string commmandname)
+        public int GetIndex(string commandname)
         {
             for (int i = 0; i < Count; i++)
             {
-                if (this[i].CommandName.ToLower().Trim() == commmandname.ToLower().Trim())
+                if (this[i].CommandName.ToLower().Trim() == commandname.ToLower().Trim())
                     return i;
             }            
             return -1;

@@ -2,7 +2,7 @@ using System;
 
 namespace QUARANIA.Base {
     public class WLModelColumn {
-        public int OrederNo { get; set; }
+        public int OrderNo { get; set; }
         /// <summary>
         /// Together with LinkedField, lets the column read its value from another model's field.
         /// </summary>

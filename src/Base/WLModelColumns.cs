@@ -22,11 +22,11 @@ namespace QUARANIA.Base {
             return null;
         }
         /// <summary>
-        /// Sets each OrederNo to the column's list position; this runs only when a new column is
+        /// Sets each OrderNo to the column's list position; this runs only when a new column is
         /// appended.
         /// </summary>
         public void ReArrange() {
-            for (int c = 0; c < this.Count; c++) this[c].OrederNo = c;
+            for (int c = 0; c < this.Count; c++) this[c].OrderNo = c;
         }
         /// <summary>
         /// Replaces a same-named column in place, giving it that position, and returns true.
@@ -35,7 +35,7 @@ namespace QUARANIA.Base {
         private bool Set(WLModelColumn Column) {
             for (int c = 0; c < this.Count; c++) {
                 if (this[c].Name.ToLower().Trim() == Column.Name.ToLower().Trim()) {
-                    Column.OrederNo = c; this[c] = Column; return true;
+                    Column.OrderNo = c; this[c] = Column; return true;
                 }
             }
             this.Add(Column);

@@ -420,11 +420,11 @@ namespace QUARANIA.Base {
 
 
         public void ClearFields() {
-            Columns.Clear();
+            Fields.Clear();
         }
 
         public void ClearColumns() {
-            Fields.Clear();
+            Columns.Clear();
         }
 
         public int Count { get { return Items.Count; } }

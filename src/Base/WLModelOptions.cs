@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 namespace QUARANIA.Base
 {
-    public class counter
+    public class WLCounter
     {
         private static int _Count;
-        public static int count { get { return _Count; } set { _Count = value; } }
+        public static int Count { get { return _Count; } set { _Count = value; } }
     }
     public class WLModelOptions : IModelInfo 
     {
