@@ -38,7 +38,7 @@ namespace QUARANIA.Attributes {
                 }
             }
 
-            return (ok==null ? false : (bool)ok); ;
+            return ok ?? false;
         }
 
 

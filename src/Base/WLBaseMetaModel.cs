@@ -154,8 +154,7 @@ namespace QUARANIA.Base
         /// </summary>
         public void PopulateAttributes()
         {
-            object[] attributes = null;
-            attributes = GetType().GetCustomAttributes(true);
+            object[] attributes = GetType().GetCustomAttributes(true);
             foreach (var w in attributes)
             {
                 if (w is WLBaseMetaModelAttribute)

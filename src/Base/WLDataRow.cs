@@ -10,7 +10,7 @@ namespace QUARANIA.Base
     /// </summary>
     public class WLDataRow: IComparable
     {
-        public int? _MasterPosition;
+        int? _MasterPosition;
         bool _Inserted;
         bool _Modified;
         bool _Deleted;
@@ -172,7 +172,7 @@ namespace QUARANIA.Base
         {
             // Without a snapshot, Undo does nothing. After restoring, the snapshot is dropped, so
             // only one undo is possible.
-            if (WLTools.IsNull(CopyList) == true)
+            if (WLTools.IsNull(CopyList))
                 return;
             Data = new List<object>();
             foreach (object dataitem in CopyList)
@@ -227,12 +227,11 @@ namespace QUARANIA.Base
                 WLModelColumn column = Model.Container.Columns[columnname];
                 if (WLTools.IsNull(column))
                 {
-                    WLModelColumn column1 = new WLModelColumn();
-                    column1.Name = columnname;
+                    column = new WLModelColumn();
+                    column.Name = columnname;
                     // An unknown column is added to the model, with its type taken from the value,
                     // so a null value throws here.
-                    column1.Type = value.GetType();
-                    column = column1;
+                    column.Type = value.GetType();
                     Model.Container.Columns[columnname] = column;
                 }
 

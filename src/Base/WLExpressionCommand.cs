@@ -41,16 +41,12 @@ namespace QUARANIA.Base
         /// </summary>
         public static bool LIKE(dynamic value1, dynamic value2)
         {
-            bool result = false;
             // value1 must be a string or null. A null value1 throws here.
-            result = ((string)value1).IndexOf(value2) == 0;
-            return result;
+            return ((string)value1).IndexOf(value2) == 0;
         }
         public static bool CONTAINS(dynamic value1, dynamic value2)
         {
-            bool result = false;
-            result = ((string)value1).IndexOf(value2) > -1;
-            return result;
+            return ((string)value1).IndexOf(value2) > -1;
         }
         public static bool GREATERTHAN(dynamic value1, dynamic value2)
         {

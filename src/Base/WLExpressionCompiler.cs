@@ -10,7 +10,7 @@ namespace QUARANIA.Base
     public class WLExpressionCompiler
     {
         private int CurrentChar = 0; // points current char
-        private int LCurrentChar = 0; // points current char
+        private int LCurrentChar = 0; // points the start of the current token
         private int NodeStepsCounter = 0;
         private int EquativeCounter = 0;
         private string CurrentOperator = "";
@@ -98,9 +98,9 @@ namespace QUARANIA.Base
         /// </summary>
         private bool IsOperator(char value)
         {
-            return ((value == '/') || (value == '\\') || (value == '/') || (value == '/') || (value == '<') || (value == '>') || (value == '(') ||
+            return ((value == '/') || (value == '\\') || (value == '<') || (value == '>') || (value == '(') ||
                     (value == ')') || (value == '-') || (value == '+') || (value == '%') || (value == ' ') ||
-                    (value == '=') || (value == '=') || (value == '\'') || (value == '\'') || (value == '[') || (value == ']') || (value == ',')
+                    (value == '=') || (value == '\'') || (value == '[') || (value == ']') || (value == ',')
                     || (value == '*') || (value == '^'));
         }
 
@@ -116,8 +116,7 @@ namespace QUARANIA.Base
                 // emptied, so operand order is kept.
                 if (insertin != -1)
                 {
-                    this.CurrentExpression.Insert(insertin, CurrentExpression.Count == 0 ? new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" }
-                    : new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" });
+                    this.CurrentExpression.Insert(insertin, new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" });
 
                     this.CurrentExpression[insertin].Expressions = new WLExpressions(this.CurrentExpression[insertin]);
                     this.CurrentExpression = this.CurrentExpression[insertin].Expressions;
@@ -125,8 +124,7 @@ namespace QUARANIA.Base
                 }
                 else
                 {
-                    this.CurrentExpression.Add(CurrentExpression.Count == 0 ? new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" }
-                        : new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" });
+                    this.CurrentExpression.Add(new WLExpression(functionname, isfunctioncall ? WLExpressionRequestType.FunctionCall : WLExpressionRequestType.Command) { Operator = counter == 0 ? anoperator : "" });
                     this.CurrentExpression[CurrentExpression.Count - 1].Expressions
                         = new WLExpressions(this.CurrentExpression[CurrentExpression.Count - 1]);
                     this.CurrentExpression = this.CurrentExpression[CurrentExpression.Count - 1].Expressions;
@@ -249,8 +247,7 @@ namespace QUARANIA.Base
                     // Adds the trailing text after the last escape. The -2 removes the opening
                     // quote and the closing quote that CurrentChar has just stepped over.
                     value = value + _Value.Substring(LCurrentChar + 1, CurrentChar - LCurrentChar - 2);
-                    this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(value, WLExpressionRequestType.StringValue) { Operator = CurrentOperator }
-                    : new WLExpression(value, WLExpressionRequestType.StringValue) { Operator = CurrentOperator });
+                    this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.StringValue) { Operator = CurrentOperator });
                     return false;
 
                 case "[":
@@ -260,16 +257,13 @@ namespace QUARANIA.Base
                         throw new Exception("Invalid Indexor Specfication");
                     else
                     {
-                        this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(value, WLExpressionRequestType.IndexedVariable) { Operator = CurrentOperator }
-                        : new WLExpression(value, WLExpressionRequestType.IndexedVariable) { Operator = CurrentOperator });
-                        this.CurrentExpression[CurrentExpression.Count - 1].RequestType = WLExpressionRequestType.IndexedVariable;
+                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.IndexedVariable) { Operator = CurrentOperator });
                         this.CurrentExpression[CurrentExpression.Count - 1].Expressions = new WLExpressions(this.CurrentExpression[CurrentExpression.Count - 1]);
                         this.CurrentExpression = this.CurrentExpression[CurrentExpression.Count - 1].Expressions;
                         // Pushes two levels, the indexed variable and its single parameter, which
                         // is why "]" later calls LevelBack(2).
                         this.ExpressionStack.Add(this.CurrentExpression);
                         this.CurrentExpression.Add(new WLExpression("", WLExpressionRequestType.FunctionParameter));
-                        this.CurrentExpression[CurrentExpression.Count - 1].RequestType = WLExpressionRequestType.FunctionParameter;
                         this.CurrentExpression[CurrentExpression.Count - 1].Expressions
                             = new WLExpressions(this.CurrentExpression[CurrentExpression.Count - 1]);
                         this.CurrentExpression = this.CurrentExpression[CurrentExpression.Count - 1].Expressions;
@@ -285,8 +279,7 @@ namespace QUARANIA.Base
                     }
                 case "]":
                     if (value != "")
-                        this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator }
-                        : new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
+                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
                     this.CurrentOperator = "";
                     this.LevelBack(2); // go back twice to the start
                     NodeStepsCounter--;
@@ -321,8 +314,7 @@ namespace QUARANIA.Base
 
                 case ")":
                     if (value != "")
-                        this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(_Value.Substring(LCurrentChar, CurrentChar - LCurrentChar).Trim(), WLExpressionRequestType.Variable) { Operator = CurrentOperator }
-                        : new WLExpression(_Value.Substring(LCurrentChar, CurrentChar - LCurrentChar).Trim(), WLExpressionRequestType.Variable) { Operator = CurrentOperator });
+                        this.CurrentExpression.Add(new WLExpression(_Value.Substring(LCurrentChar, CurrentChar - LCurrentChar).Trim(), WLExpressionRequestType.Variable) { Operator = CurrentOperator });
                     // Inside a function parameter, this sorts and pops the parameter level first so
                     // LevelBack below leaves the function node as well.
                     if (this.CurrentExpression.Parent.RequestType == WLExpressionRequestType.FunctionParameter)
@@ -344,8 +336,7 @@ namespace QUARANIA.Base
                 // here.
                 case "=":
                     if (value != "")
-                        this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator }
-                        : new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
+                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
                     CurrentChar++;
                     while ((CurrentChar < _Value.Length) && (_Value[CurrentChar] == ' '))
                         CurrentChar++;
@@ -357,8 +348,7 @@ namespace QUARANIA.Base
 
                 case ">":
                     if (value != "")
-                        this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator }
-                        : new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
+                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
                     CurrentChar++;
                     while ((CurrentChar < _Value.Length) && (_Value[CurrentChar] == ' '))
                         CurrentChar++;
@@ -372,8 +362,7 @@ namespace QUARANIA.Base
 
                 case "<":
                     if (value != "")
-                        this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator }
-                        : new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
+                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
                     CurrentChar++;
                     while ((CurrentChar < _Value.Length) && (_Value[CurrentChar] == ' '))
                         CurrentChar++;
@@ -443,8 +432,7 @@ namespace QUARANIA.Base
                         CurrentOperator = "";
                     }
                     else
-                        this.CurrentExpression.Add(this.CurrentExpression.Count == 0 ? new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator }
-                        : new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
+                        this.CurrentExpression.Add(new WLExpression(value, WLExpressionRequestType.Variable) { Operator = CurrentOperator });
                     return false;
             }
             
@@ -490,7 +478,7 @@ namespace QUARANIA.Base
                 if (CurrentChar < _Value.Length)
                     if (IsOperator(_Value[CurrentChar]))
                         command = _Value.Substring(CurrentChar, 1).Trim();                               
-                if (command == "'" && WLTools.IsNull(value) == false)
+                if (command == "'" && !WLTools.IsNull(value))
                     this.AddExpression(null, value);
 
                 this.AddExpression(command, value);

@@ -267,7 +267,7 @@ namespace QUARANIA.Base
                     {
                         AddCommand("HOLDINDEX", expressions[i].CommandText);
                     }
-                    System.Threading.Interlocked.Increment(ref i);
+                    i++;
                     continue;
                 }
                 else
@@ -362,7 +362,7 @@ namespace QUARANIA.Base
                         }
                     }
                     
-                    System.Threading.Interlocked.Increment(ref i);
+                    i++;
                 }
             }
 

@@ -133,7 +133,7 @@ namespace QUARANIA.Base
             else
                 this[item.CommandName] = item;
         }
-        public new WLMethod this[string methodname]
+        public WLMethod this[string methodname]
         {
             get
             {

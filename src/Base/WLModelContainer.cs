@@ -308,15 +308,13 @@ namespace QUARANIA.Base {
             set {
                 if (WLTools.IsNull(CommandInstance) && CurrentIndex == -1)
                     throw new Exception("BaseTable::Indexor => No Current Record Exists");
-                bool IsModfied;
                 if (!WLTools.IsNull(CommandInstance)) {
 
-                    IsModfied = IsModified(CommandInstance[columnName], value);
                     // Copy runs only when an unmodified row gets its first change, before the new
                     // value is written, so the snapshot keeps the row as it was.
-                    if (IsModfied && !CommandInstance.Modified) {
+                    if (IsModified(CommandInstance[columnName], value) && !CommandInstance.Modified) {
                         CommandInstance.Copy();
-                        CommandInstance.Modified = IsModfied;
+                        CommandInstance.Modified = true;
                     }
 
                     
@@ -324,8 +322,7 @@ namespace QUARANIA.Base {
                     CommandInstance[columnName] = value;
 
                 } else {
-                    IsModfied = IsModified(Items[CurrentIndex][columnName], value);
-                    if (IsModfied && !Items[CurrentIndex].Modified)
+                    if (IsModified(Items[CurrentIndex][columnName], value) && !Items[CurrentIndex].Modified)
                         Items[CurrentIndex].Copy();
                     
                     Items[CurrentIndex][columnName] = value;
@@ -395,7 +392,7 @@ namespace QUARANIA.Base {
                 if (!WLTools.IsNull(commandname))
                     SQLField = MC.SupportCommand(commandname);
                 if (SQLField != null || WLTools.IsNull(commandname))
-                    if (WLTools.IsNull(this[MC.Name]) && (bool)(MC.Options.Required==null ? false : MC.Options.Required))
+                    if (WLTools.IsNull(this[MC.Name]) && (MC.Options.Required ?? false))
                         return false;
             }
 
@@ -411,7 +408,7 @@ namespace QUARANIA.Base {
             foreach(WLModelColumn MC in Fields) {
                 SQLField = MC.SupportCommand(commandname);
                 if (SQLField != null) {
-                    if(WLTools.IsNull(this[MC.Name]) && (bool)(MC.Options.Required==null ? false : MC.Options.Required) )
+                    if(WLTools.IsNull(this[MC.Name]) && (MC.Options.Required ?? false) )
                         throw new Exception(string.Format("WLBaseModel::CreateParmasForCommand => {0} is a required field",MC.Name));
                     command.AddParam(SQLField, this[MC.Name]);
                 }
@@ -566,7 +563,7 @@ namespace QUARANIA.Base {
             CurrentCommand = "insert";
         }
         public virtual void Select() {
-            CommandInstance = new WLDataRow(Parent, Items); ;
+            CommandInstance = new WLDataRow(Parent, Items);
             CommandInstance.Inserted = true;
             CurrentCommand = "select";
         }

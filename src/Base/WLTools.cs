@@ -9,7 +9,7 @@ namespace QUARANIA.Base
         /// </summary>
         public static bool IsNull(object Value)
         {
-            if (Value is string && ((string)Value == "" || Value == null))
+            if (Value is string && (string)Value == "")
                 return true;
             else if (Value == null)
                 return true;

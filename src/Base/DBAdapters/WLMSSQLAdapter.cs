@@ -7,7 +7,7 @@ namespace QUARANIA.Base.DBAdapters
 {
     public class WLMSSQLAdapter : WLBaseDBAdapter 
     {
-        protected SqlConnection Connection { get { return (SqlConnection)base.Connection; } set { base.Connection = value; } } 
+        protected new SqlConnection Connection { get { return (SqlConnection)base.Connection; } set { base.Connection = value; } } 
         public WLMSSQLAdapter(String connectionString)
             : base(connectionString)
         {
