@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 namespace QUARANIA.Base
 {
     /// <summary>
-    /// base clas for all DB Adapters
+    /// base class for all DB Adapters
     /// </summary>
     public abstract class WLBaseDBAdapter
     {

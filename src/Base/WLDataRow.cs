@@ -99,7 +99,7 @@ namespace QUARANIA.Base
         }
 
         /// <summary>
-        /// the object for the vase model that this datarow is created from
+        /// the object for the base model that this datarow is created from
         /// </summary>
         WLBaseModel Model
         {

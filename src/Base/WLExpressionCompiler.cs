@@ -14,7 +14,7 @@ namespace QUARANIA.Base
         private int NodeStepsCounter = 0;
         private int EquativeCounter = 0;
         private string CurrentOperator = "";
-        private int IndexorCounter = 0;
+        private int IndexerCounter = 0;
 
         private string _InnerValue;
         private WLExpressions _RootExpression;
@@ -274,7 +274,7 @@ namespace QUARANIA.Base
                         while ((CurrentChar < _Value.Length) && (_Value[CurrentChar] == ' '))
                             CurrentChar++;
                         LCurrentChar = CurrentChar;
-                        IndexorCounter++;
+                        IndexerCounter++;
                         return true;
                     }
                 case "]":
@@ -286,7 +286,7 @@ namespace QUARANIA.Base
                     CurrentChar++;
                     while ((CurrentChar < _Value.Length) && (_Value[CurrentChar] == ' '))
                         CurrentChar++;
-                    IndexorCounter--;
+                    IndexerCounter--;
                     LCurrentChar = CurrentChar;
                     return true;
 
@@ -450,7 +450,7 @@ namespace QUARANIA.Base
             LCurrentChar = 0;
             NodeStepsCounter = 0;
             EquativeCounter = 0;
-            IndexorCounter = 0;
+            IndexerCounter = 0;
             CurrentExpression = new WLExpressions(null);
             RootExpression = CurrentExpression;
             this.ExpressionStack = new List<WLExpressions>();
@@ -495,7 +495,7 @@ namespace QUARANIA.Base
             // A positive count means more "(" or "[" than closing brackets were seen.
             if (NodeStepsCounter > 0)
                 throw new Exception(@"WLExpressionCompiler::Compile=>Expected ')'");
-            if (IndexorCounter > 0)
+            if (IndexerCounter > 0)
                 throw new Exception(@"WLExpressionCompiler::Compile=>Expected ']'");
 
             return true;

@@ -107,7 +107,7 @@ namespace QUARANIA.Base
         /// Like CallFunction, this reads only the first collected parameter and empties the
         /// parameter list afterwards.
         /// </summary>
-        protected virtual object CallIndexor(string indexorname)
+        protected virtual object CallIndexer(string indexername)
         {
             object Value = (((double)ParamStack[0]) * 4);
             ClearParam();
@@ -130,7 +130,7 @@ namespace QUARANIA.Base
                 switch (cmd.Command)
                 {
                     case "HOLDINDEX":
-                        acc = CallIndexor((string)cmd.Value);
+                        acc = CallIndexer((string)cmd.Value);
                         break;
                     // Parameters collected by earlier ADDPARAM commands are passed through
                     // ParamStack, and CallFunction clears them.

@@ -25,7 +25,7 @@ namespace QUARANIA.Base
         private List<WLBaseModel> _DetailModels;
         private bool _CanChangeSort;
         private bool _CanChangeFilter;
-        public WLLanguages _Language = WLLanguages.Default;
+        private WLLanguages _Language = WLLanguages.Default;
 
         public WLModelOptions(WLBaseModel parent)
         {
